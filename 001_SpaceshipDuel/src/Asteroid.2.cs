@@ -1,0 +1,205 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace SpaceshipDuel
+{
+    /// <summary>
+    /// A drifting rock. Its Size sets the collision radius and texture centre, and its Type chooses
+    /// which explosion plays when it is destroyed.
+    /// </summary>
+    public class Asteroid
+    {
+        /// <summary>
+        /// One shared generator, so asteroids created in the same tick still get different
+        /// directions.
+        /// </summary>
+        private static readonly Random random = new Random();
+
+        /// <summary>
+        /// Position is the texture's top-left corner. Center adds half the texture size, for
+        /// example (100,100) + (64,64) = (164,164) for a big asteroid.
+        /// </summary>
+        public Vector2 Center { get { return Position + TextureCenter; } }
+
+        public Vector2 Position { get; set; }
+
+        public int Type { get; set; }
+
+        public float RotationAngle { get; set; }
+
+        private int currenttype;
+        public Animation AnimationBig { get; set; }
+        public Animation AnimationBigger { get; set; }
+
+        public Vector2 Direction { get; set; }
+
+        /// <summary>
+        /// Picks one of eight directions. The diagonals add two axis vectors, so they are longer
+        /// than the straight directions by the sum's length.
+        /// </summary>
+        public void SetDirection()
+        { 
+            int direction = random.Next(8);
+            switch (direction)
+            {
+                case 0:
+                    Direction = TextureProvider.XVector;
+                    break;
+                case 1:
+                    Direction = TextureProvider.XVectorNeg;
+                    break;
+                case 2:
+                    Direction = TextureProvider.YVector;
+                    break;
+                case 3:
+                    Direction = TextureProvider.YVectorNeg;
+                    break;
+                case 4:
+                    Direction = TextureProvider.XVector + TextureProvider.YVector;
+                    break;
+                case 5:
+                    Direction = -TextureProvider.XVector - TextureProvider.YVector;
+                    break;
+                case 6:
+                    Direction = TextureProvider.XVector - TextureProvider.YVector;
+                    break;
+                case 7:
+                    Direction = -TextureProvider.XVector + TextureProvider.YVector;
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public Vector2 TextureCenter
+        {
+            get
+            {
+                // An unknown size leaves this at 0, which makes Center equal Position.
+                int textureSize = 0;
+
+                switch (Size)
+                {
+                    case AsteroidSize.small:
+                        textureSize = 32;
+                        break;
+                    case AsteroidSize.medium:
+                        textureSize = 64;
+                        break;
+                    case AsteroidSize.big:
+                        textureSize = 128;
+                        break;
+                }
+                return new Vector2(textureSize / 2, textureSize / 2);
+            }
+        }
+        
+        public float Radius 
+        {
+            get
+            {
+
+                // Each radius is half the texture size (32→16, 64→32, 128→64), so the circle fits
+                // the sprite. Unknown sizes get 0.
+                switch (Size)
+                {
+                    case AsteroidSize.small:
+                        return 16;
+                    case AsteroidSize.medium:
+                        return 32;
+                    case AsteroidSize.big:
+                        return 64;
+                    default:
+                        return 0;
+                }
+            }
+        }
+        
+        public AsteroidSize Size { get; set; }
+
+
+        public bool DestroyMe { get; set; }
+
+        public Asteroid(Vector2 position, AsteroidSize size)
+        {
+            this.Position = position;
+            this.Size = size;
+            this.SetDirection();
+        }
+        /// <summary>
+        /// A hit of 100 or more always destroys the asteroid, whatever its Health. Smaller hits
+        /// only lower Health and never set DestroyMe here, even when Health drops to zero or below.
+        /// </summary>
+        public void Hit(int damage)
+        {
+            if (damage >= 100)
+            {
+                // Type is copied first because DefineAnimationBounding reads currenttype, not
+                // Type.
+                currenttype = Type;
+                TriggerAnimation();
+                Health = 0;
+                SoundProviderOgg.SfxObjectExplosion.Play();
+                if (Type == 0)
+                    DestroyMe = true;
+                else
+                {
+                    DestroyMe = true;
+                }
+            }
+            else
+            {
+                Health -= damage;
+            }
+
+
+
+        }
+        
+        /// <summary>
+        /// Type 0 → small, 1 → big, 2 → bigger. Any other Type gets no explosion. The shared
+        /// instance is moved to this asteroid, cutting short an explosion of the same kind
+        /// elsewhere.
+        /// </summary>
+        public void DefineAnimationBounding()
+        {  switch (currenttype)
+            {
+                case 0:
+                    AnimationProvider.ExplosionSmallBoundingBox.Position = this.Position;
+                    AnimationProvider.ExplosionSmallBoundingBox.StartAnimation();
+                    break;
+                case 1:
+                    AnimationProvider.ExplosionBigBoundingBox.Position = this.Position;
+                    AnimationProvider.ExplosionBigBoundingBox.StartAnimation();
+                    break;
+                case 2:
+                    AnimationProvider.ExplosionBiggerBoundingBox.Position = this.Position;
+                    AnimationProvider.ExplosionBiggerBoundingBox.StartAnimation();
+                    break;
+                default:
+                    break;
+            }
+        }
+        public void TriggerAnimation()
+        {
+            
+            DefineAnimationBounding();
+            
+        }
+
+        /// <summary>
+        /// Direction is subtracted, so the asteroid moves opposite to the chosen vector. It moves a
+        /// fixed amount per call, not per elapsed time.
+        /// </summary>
+        public void Update()
+        {
+            this.Position -= Direction;
+        }
+
+        /// <summary>
+        /// Starts at 0 unless set. Partial damage can make it negative.
+        /// </summary>
+        public int Health { get; set; }
+    }
+}
