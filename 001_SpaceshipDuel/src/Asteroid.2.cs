@@ -8,7 +8,7 @@ namespace SpaceshipDuel
     /// A drifting rock. Its Size sets the collision radius and texture centre, and its Type chooses
     /// which explosion plays when it is destroyed.
     /// </summary>
-    public class Asteroid
+    public partial class Asteroid
     {
         /// <summary>
         /// One shared generator, so asteroids created in the same tick still get different
@@ -16,17 +16,9 @@ namespace SpaceshipDuel
         /// </summary>
         private static readonly Random random = new Random();
 
-        /// <summary>
-        /// Position is the texture's top-left corner. Center adds half the texture size, for
-        /// example (100,100) + (64,64) = (164,164) for a big asteroid.
-        /// </summary>
-        public Vector2 Center { get { return Position + TextureCenter; } }
-
         public Vector2 Position { get; set; }
 
         public int Type { get; set; }
-
-        public float RotationAngle { get; set; }
 
         private int currenttype;
         public Animation AnimationBig { get; set; }
@@ -94,67 +86,11 @@ namespace SpaceshipDuel
                 return new Vector2(textureSize / 2, textureSize / 2);
             }
         }
-        
-        public float Radius 
-        {
-            get
-            {
-
-                // Each radius is half the texture size (32→16, 64→32, 128→64), so the circle fits
-                // the sprite. Unknown sizes get 0.
-                switch (Size)
-                {
-                    case AsteroidSize.small:
-                        return 16;
-                    case AsteroidSize.medium:
-                        return 32;
-                    case AsteroidSize.big:
-                        return 64;
-                    default:
-                        return 0;
-                }
-            }
-        }
-        
-        public AsteroidSize Size { get; set; }
-
-
-        public bool DestroyMe { get; set; }
-
         public Asteroid(Vector2 position, AsteroidSize size)
         {
             this.Position = position;
             this.Size = size;
             this.SetDirection();
-        }
-        /// <summary>
-        /// A hit of 100 or more always destroys the asteroid, whatever its Health. Smaller hits
-        /// only lower Health and never set DestroyMe here, even when Health drops to zero or below.
-        /// </summary>
-        public void Hit(int damage)
-        {
-            if (damage >= 100)
-            {
-                // Type is copied first because DefineAnimationBounding reads currenttype, not
-                // Type.
-                currenttype = Type;
-                TriggerAnimation();
-                Health = 0;
-                SoundProviderOgg.SfxObjectExplosion.Play();
-                if (Type == 0)
-                    DestroyMe = true;
-                else
-                {
-                    DestroyMe = true;
-                }
-            }
-            else
-            {
-                Health -= damage;
-            }
-
-
-
         }
         
         /// <summary>
@@ -186,15 +122,6 @@ namespace SpaceshipDuel
             
             DefineAnimationBounding();
             
-        }
-
-        /// <summary>
-        /// Direction is subtracted, so the asteroid moves opposite to the chosen vector. It moves a
-        /// fixed amount per call, not per elapsed time.
-        /// </summary>
-        public void Update()
-        {
-            this.Position -= Direction;
         }
 
         /// <summary>

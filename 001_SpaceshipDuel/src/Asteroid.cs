@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -13,7 +12,7 @@ namespace SpaceshipDuel
     /// Drifting, spinning rock that wraps at the edges and flags itself for removal once its
     /// integrity drops to zero or below.
     /// </summary>
-    public class Asteroid : GameObject
+    public partial class Asteroid : GameObject
     {
         private int radius;
         private int structIntegrity;

@@ -12,13 +12,6 @@ using NVorbis;
 namespace SpaceshipDuel
 {
    /// <summary>
-   /// Listed in size order so that casting rnd.Next(3) yields each size; reordering the members
-   /// changes which texture and split rules a spawned asteroid gets.
-   /// </summary>
-   enum AsteroidSize { small, medium, big };
-
-
-   /// <summary>
    /// This is the main type for your game
    /// </summary>
    public class Game1 : Microsoft.Xna.Framework.Game

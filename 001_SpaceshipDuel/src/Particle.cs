@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -78,7 +77,7 @@ namespace SpaceshipDuel
 
                     // Each ramp below steps its color down as age falls and halves the alpha. At
                     // or below the lowest threshold, the last color is kept.
-                    if (type == ParticleType.Ship1Explosion)
+                    if (type == ParticleType.Ship1RocketEngine)
                     {
                         if (age > 200)
                         {

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -57,6 +56,9 @@ namespace SpaceshipDuel
         private static TextureData shockwave;
         private static TextureData shieldHud;
         private static TextureData radarShip;
+        private static TextureData explosionBig;
+        private static TextureData explosionBigger;
+        private static TextureData explosion32;
 
         // Colordaten fuer die Texturen 
         private static Color[,] player1Colors;
@@ -72,6 +74,9 @@ namespace SpaceshipDuel
         private static Color[,] alien3Colors;
         private static Color[,] alien4Colors;
         private static Color[,] atomrocketColors;
+        private static Color[,] explosionBigColors;
+        private static Color[,] explosionBiggerColors;
+        private static Color[,] explosion32Colors;
         #endregion
 
         #region properties
@@ -144,6 +149,15 @@ namespace SpaceshipDuel
         public static Color[,] ColAlien3 { get { return alien3Colors; } }
         public static Color[,] ColAlien4 { get { return alien4Colors; } }
         public static Color[,] ColAtomRocket { get { return atomrocketColors; } }
+        public static Color[,] ColExplosionBig { get { return explosionBigColors; } }
+        public static Color[,] ColExplosionBigger { get { return explosionBiggerColors; } }
+        public static Color[,] ColExplosion32 { get { return explosion32Colors; } }
+
+        // Einheitsvektoren entlang der Achsen
+        public static Vector2 XVector { get { return Vector2.UnitX; } }
+        public static Vector2 XVectorNeg { get { return -Vector2.UnitX; } }
+        public static Vector2 YVector { get { return Vector2.UnitY; } }
+        public static Vector2 YVectorNeg { get { return -Vector2.UnitY; } }
 
         #endregion
 
@@ -230,6 +244,10 @@ namespace SpaceshipDuel
             LoadTexture(ref shieldHud, "Textures/shieldHud", 10, 3);
 
             LoadTexture(ref radarShip, "Textures/radar_ship");
+
+            LoadTexture(ref explosionBig, "Animation/00_Explosion_1_128px/Explosion_ 01");
+            LoadTexture(ref explosionBigger, "Animation/0_Animation_Explosion_SS_128px/Explosion_ 00");
+            LoadTexture(ref explosion32, "Animation/02_Explosion_Particles_32px/Explosion_ 01");
         }
 
         /// <summary>
@@ -301,6 +319,9 @@ namespace SpaceshipDuel
             alien3Colors = TextureToColorArray(alien3.texture);
             alien4Colors = TextureToColorArray(alien4.texture);
             atomrocketColors = TextureToColorArray(atomrocket.texture);
+            explosionBigColors = TextureToColorArray(explosionBig.texture);
+            explosionBiggerColors = TextureToColorArray(explosionBigger.texture);
+            explosion32Colors = TextureToColorArray(explosion32.texture);
         }
 
         /// <summary>

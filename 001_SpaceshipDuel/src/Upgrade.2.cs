@@ -1,25 +1,5 @@
 namespace SpaceshipDuel
 {
-    /// <summary>
-    /// Ten levels each; values outside the enum fall back to level 0 in the lookups below.
-    /// </summary>
-    public enum WeaponLevel { WL0, WL1, WL2, WL3, WL4, WL5, WL6, WL7, WL8, WL9 };
-    public enum SpeedLevel { SL0, SL1, SL2, SL3, SL4, SL5, SL6, SL7, SL8, SL9 };
-
-    public struct WeaponLevelStats
-    {
-        public float nextBulletInterval;
-        public int maxBulletDistance;
-        public int bulletSpeed;
-        public int maxBulletCount;
-    }
-
-    public struct SpeedLevelStats
-    {
-        public float rotate_speed;
-        public float speed;
-    }
-
     public static class UpgradeHelper
     {
         static WeaponLevelStats weaponLevelStats0;
