@@ -1888,11 +1888,8 @@ namespace SpaceshipDuel
          atomRockets.Clear();
 
          Content.Unload();
-         graphics.GraphicsDevice.Dispose();
 
-         // Dispose runs before Exit, so the game is already disposed when Exit is requested.
-         Dispose();
-
+         // MonoGame disposes the GraphicsDevice and the game itself once its loop has ended.
          Exit();
          Exit();
       }
