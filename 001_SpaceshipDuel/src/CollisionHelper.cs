@@ -20,9 +20,8 @@ namespace SpaceshipDuel
             double dx = center2.X - center1.X;
             double dy = center2.Y - center1.Y;
 
-            // Only a positive gap over half the map is replaced, so the inner dx < 0 branch is
-            // never taken. Negative gaps wider than half the map keep their straight value.
-            if (dx > worldSize / 2)
+            // A gap over half the map, either way, is replaced by the short way across the edge.
+            if (Math.Abs(dx) > worldSize / 2)
             {
                 if (dx < 0)
                 {
@@ -30,11 +29,11 @@ namespace SpaceshipDuel
                 }
                 else
                 {
-                    dx = -worldSize - dx;
+                    dx = dx - worldSize;
                 }
             }
 
-            if (dy > worldSize / 2)
+            if (Math.Abs(dy) > worldSize / 2)
             {
                 if (dy < 0)
                 {
@@ -42,7 +41,7 @@ namespace SpaceshipDuel
                 }
                 else
                 {
-                    dy = -worldSize - dy;
+                    dy = dy - worldSize;
                 }
             }
 
