@@ -269,10 +269,9 @@ namespace SpaceshipDuelConfig
                 new XmlSerializer(typeof (ConfigData));
 			// Reads from the same path the save writes to. A missing file throws, and ReadConfig
 			// reports it.
-			FileStream file = new FileStream(Application.StartupPath + "\\config.xml", FileMode.Open);
-	  		ConfigData dataobj = deserializer.Deserialize(file) as ConfigData;
-	  		file.Close();
-	  		return dataobj; 
+			// using closes the file also when a broken file throws, so a later save can write it.
+			using (FileStream file = new FileStream(Application.StartupPath + "\\config.xml", FileMode.Open))
+	  			return deserializer.Deserialize(file) as ConfigData;
 		}
 		
 		/// <summary>
@@ -425,8 +424,9 @@ namespace SpaceshipDuelConfig
 		}
 		
 		/// <summary>
-		/// The first 36 entries (digits and letters) are not translated. The names from "Alt links"
-		/// onward go through the dictionary, so their displayed text depends on the language.
+		/// The first 36 entries (digits and letters) and the closing F1..F12 are not translated. The
+		/// names from "Alt links" to "Num 9" go through the dictionary, so their displayed text
+		/// depends on the language.
 		/// </summary>
 		private void SetComboboxSteuerung(string language, ref ComboBox cb)
 		{
@@ -488,6 +488,8 @@ namespace SpaceshipDuelConfig
 			cb.Items.Add(Dictionary.GetTranslation("Num 7", language));
 			cb.Items.Add(Dictionary.GetTranslation("Num 8", language));
 			cb.Items.Add(Dictionary.GetTranslation("Num 9", language));
+			for (int i = 1; i <= 12; i++)
+				cb.Items.Add("F" + i);
 			// Restores the selection by position. The list built here must stay in the same order
 			// as the items the designer adds, or a restored index points to a different key.
 			cb.SelectedIndex = index;
