@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,11 +10,13 @@ namespace SpaceshipDuelConfig.Tests
 {
 	/// <summary>
 	/// Drives FormMain as Program.Main creates it; needs a display (xvfb-run) and MONO_IOMAP=all.
-	/// FormMain reads and writes config.xml beside the entry program, here the test host.
+	/// FormMain reads and writes config.xml beside the entry program, here the test host; it
+	/// starts the game from the working folder, here the built one in bin/.
 	/// </summary>
 	public class FormMainTests : IDisposable
 	{
 		static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.xml");
+		readonly Timer timer = new Timer();
 		string message;
 
 		static string Config(string window, string music, string fire, string lives, string language)
@@ -28,36 +33,42 @@ namespace SpaceshipDuelConfig.Tests
 		}
 
 		/// <summary>
-		/// Writes config.xml, opens the form and closes any message box it shows, keeping its
-		/// caption.
+		/// Closes any message box the form shows, keeping its text (Mono's message box form
+		/// holds it in msgbox_text).
+		/// </summary>
+		public FormMainTests()
+		{
+			timer.Interval = 200;
+			timer.Tick += delegate {
+				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+					if (!(f is FormMain)) {
+						message = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+						f.Close();
+					}
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// Writes config.xml and opens the form.
 		/// </summary>
 		FormMain Open(string xml)
 		{
 			File.WriteAllText(ConfigPath, xml);
 
 			message = null;
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate {
-				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-					if (!(f is FormMain)) {
-						message = f.Text;
-						f.Close();
-					}
-			};
-			timer.Start();
 			FormMain form = new FormMain();
 			form.Show();
 			for (int i = 0; i < 20; i++) {
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(20);
 			}
-			timer.Stop();
 			return form;
 		}
 
 		public void Dispose()
 		{
+			timer.Dispose();
 			File.Delete(ConfigPath);
 		}
 
@@ -118,12 +129,43 @@ namespace SpaceshipDuelConfig.Tests
 			form.Close();
 
 			form = Open("<ConfigData><Lives>3");
-			Assert.Equal("Fehler", message);
+			Assert.StartsWith("Fehler beim Einlesen der Konfigurationsdatei", message);
 			Assert.True(Get<RadioButton>(form, "radioButtonFullscreenMode").Checked);
 			Assert.Equal("auto", Get<ComboBox>(form, "comboBoxResolution").Text);
 			Assert.Equal(5, Get<NumericUpDown>(form, "numericUpDownLife").Value);
 			Assert.Equal("Anzahl Leben:", Get<Label>(form, "labelLives").Text);
 			form.Close();
+		}
+
+		[Fact]
+		public void StartGameSavesClosesTheFormAndStartsTheGameFromTheWorkingFolder()
+		{
+			string folder = Environment.CurrentDirectory;
+			string bin = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(bin, "SpaceshipDuel.sln")))
+				bin = Path.GetDirectoryName(bin.TrimEnd(Path.DirectorySeparatorChar));
+			FormMain form = Open(Config("false", "30", "F5", "3", "English"));
+			Get<NumericUpDown>(form, "numericUpDownLife").Value = 7;
+			int[] running = Process.GetProcessesByName("SpaceshipDuel").Select(p => p.Id).ToArray();
+			try {
+				Environment.CurrentDirectory = Application.StartupPath;
+				Get<Button>(form, "buttonStartGame").PerformClick();
+				Assert.StartsWith("Das Spiel SpaceshipDuel konnte nicht gestartet werden", message);
+				Assert.False(form.IsDisposed);
+
+				message = null;
+				Environment.CurrentDirectory = Path.Combine(bin, "bin");
+				Get<Button>(form, "buttonStartGame").PerformClick();
+			} finally {
+				Environment.CurrentDirectory = folder;
+			}
+			Process game = Process.GetProcessesByName("SpaceshipDuel").Single(p => !running.Contains(p.Id));
+			Assert.False(game.HasExited);
+			game.Kill();
+
+			Assert.Null(message);
+			Assert.True(form.IsDisposed);
+			Assert.Contains("<Lives>7</Lives>", File.ReadAllText(ConfigPath));
 		}
 	}
 }
