@@ -148,9 +148,9 @@ namespace SpaceshipDuel
                 // up. Adding 90 degrees converts between the two frames.
                 double angle = Math.Atan2(nearestObstacleNormalized.Y - centerNormalized.Y, nearestObstacleNormalized.X - centerNormalized.X) + Math.PI / 2;
 
-                // The difference is not wrapped into -pi..pi, so an obstacle just across the zero
-                // angle can give a difference near 2*pi and fall outside the firing sector.
-                double rotationDiff = angle - rotationAngle;
+                // The difference is wrapped into -pi..pi, so an obstacle just across the zero
+                // angle still lies inside the firing sector.
+                double rotationDiff = MathHelper.WrapAngle((float)(angle - rotationAngle));
                 // Find sector where the rotaion is required. First check if the object is inside the evasion secor 
                 if (Math.Abs(rotationDiff) <= Math.PI / 3)
                 {

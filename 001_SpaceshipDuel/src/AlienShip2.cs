@@ -390,7 +390,7 @@ namespace SpaceshipDuel
 
         /// <summary>
         /// Returns the signed angle from this ship's heading to the target, using the shorter path
-        /// across the wrapped edges. The result is not normalised, so it can lie outside ±π.
+        /// across the wrapped edges, wrapped into ±π.
         /// </summary>
         private double CalculateDiffAngle(Vector2 target, Vector2 center)
         {
@@ -418,7 +418,7 @@ namespace SpaceshipDuel
             // Winkel zum Zielpunkt
             double Angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
 
-            return Angle - rotationAngle;
+            return MathHelper.WrapAngle((float)(Angle - rotationAngle));
         }
     }
 }

@@ -115,6 +115,39 @@ namespace SpaceshipDuel.Tests
         }
 
         [Fact]
+        public void AliensSeeWhatLiesStraightAheadAcrossTheZeroHeading()
+        {
+            // Each ship flies just across the zero heading (negative, or just under a full turn)
+            // toward a player or obstacle 400 ahead, and must fire at it.
+            List<Bullet> bullets = new List<Bullet>();
+            GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1));
+
+            AlienShip1 alien1 = new AlienShip1(new TextureData(), new TextureData(), new Vector2(1000, 1000), WorldSize, ref bullets);
+            alien1.RotationAngle = -MathHelper.PiOver2;
+            alien1.NearestObstacle = new Vector2(600, 1000);
+            alien1.Update(frame);
+            Assert.Single(bullets);
+
+            AlienShip2 alien2 = new AlienShip2(new TextureData(), new TextureData(), new Vector2(1000, 1000), WorldSize, ref bullets);
+            alien2.RotationAngle = -MathHelper.PiOver2;
+            alien2.Player1 = new Vector2(600, 1000);
+            alien2.Update(frame);
+            Assert.Equal(2, bullets.Count);
+
+            AlienShip3 alien3 = new AlienShip3(new TextureData(), new TextureData(), new Vector2(1000, 1000), WorldSize, ref bullets);
+            alien3.RotationAngle = MathHelper.TwoPi - 0.1f;
+            alien3.Player1 = new Vector2(1000, 600);
+            alien3.Update(frame);
+            Assert.Equal(4, bullets.Count);
+
+            AlienShip4 alien4 = new AlienShip4(new TextureData(), new TextureData(), new Vector2(1000, 1000), WorldSize, ref bullets);
+            alien4.RotationAngle = MathHelper.TwoPi - 0.1f;
+            alien4.Player2 = new Vector2(1000, 600);
+            alien4.Update(frame);
+            Assert.Equal(5, bullets.Count);
+        }
+
+        [Fact]
         public void AnAsteroidOutOfIntegrityIsRemovedOnItsNextUpdate()
         {
             Asteroid asteroid = new Asteroid(new TextureData(), new Vector2(100, 100), WorldSize, AsteroidSize.small, new Random(1));
