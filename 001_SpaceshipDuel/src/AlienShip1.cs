@@ -159,7 +159,7 @@ namespace SpaceshipDuel
                 }
 
                 // Check distance to the object
-                if (rotationDiff < 800)
+                if (dis < 800)
                 {
                     
                     // Check if the rotation is necessary

@@ -325,7 +325,7 @@ namespace SpaceshipDuel
                             rotation = (float)-(Math.PI / 40);
                             speed = maxSpeed / V2;
                         }
-                        else if (distance < 200)
+                        else if (distance < 300)
                         {
                             rotation = (float)-(Math.PI / 50);
                             speed = maxSpeed / V3;
