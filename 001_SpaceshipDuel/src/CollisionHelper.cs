@@ -80,9 +80,8 @@ namespace SpaceshipDuel
             var v2tx = v2 * ct + n2 * ntx;
             var v2ty = v2 * st + n2 * ctx;
 
-            // The rotated-back velocities are doubled before being returned.
-            result1 = new Vector2((float)v1tx, (float)v1ty) * 2;
-            result2 = new Vector2((float)v2tx, (float)v2ty) * 2;
+            result1 = new Vector2((float)v1tx, (float)v1ty);
+            result2 = new Vector2((float)v2tx, (float)v2ty);
 
         }
 

@@ -38,7 +38,7 @@ namespace SpaceshipDuel.Tests
             CollisionDetection.PlayerShips(ship1, ship2, WorldSize);
 
             Assert.Equal(new Vector2(0, 0), ship1.Velocity);
-            Assert.Equal(new Vector2(6, 0), ship2.Velocity);
+            Assert.Equal(new Vector2(3, 0), ship2.Velocity);
             Assert.Equal(new[] { 99, 99 }, new[] { ship1.ShieldPower, ship2.ShieldPower });
 
             // the same pair moving apart keeps its velocities
@@ -53,7 +53,7 @@ namespace SpaceshipDuel.Tests
             ship1.Velocity = new Vector2(0, 0);
             ship2.Velocity = new Vector2(0, 3);
             CollisionDetection.PlayerShips(ship1, ship2, WorldSize);
-            Assert.Equal(new Vector2(0, 6), ship1.Velocity);
+            Assert.Equal(new Vector2(0, 3), ship1.Velocity);
             ship2.Center = new Vector2(500, 3000);
             CollisionDetection.PlayerShips(ship1, ship2, WorldSize);
             Assert.Equal(97, ship1.ShieldPower);
