@@ -571,8 +571,8 @@ namespace SpaceshipDuel
                 rotationAngle = 0.0f;
                 velocity = new Vector2(0.0f, 0.0f);
                 // bulletCount is reset even though bullets from before the explosion may still be
-                // flying. When those bullets expire, UpdateBullets decrements the count and it can
-                // go negative.
+                // flying. When those bullets expire, UpdateBullets keeps the count at zero or
+                // above.
                 bulletCount = 0;
                 // The shield returns to 100 on respawn, not to maxShieldPower, which is 300.
                 // specialWeapon and the regeneration flag are left as they were.
@@ -1304,8 +1304,10 @@ namespace SpaceshipDuel
                     // not skipped.
                     bullets.RemoveAt(i);
                     i--;
-                    // Remove a bullet from the ship
-                    bulletCount--;
+                    // Remove a bullet from the ship. The scatter bomb's bullets and those from
+                    // before a respawn were never counted, so the count stops at zero.
+                    if (bulletCount > 0)
+                        bulletCount--;
                 }
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace SpaceshipDuel.Tests
@@ -112,6 +113,29 @@ namespace SpaceshipDuel.Tests
             Assert.Equal(ship.MaxShieldPower, ship.ShieldPower);
             ship.ShipExplodes();
             Assert.Equal("9", ship.WeaponLevelDisplay);
+        }
+
+        [Fact]
+        public void AScatterBombsBulletsLeaveNormalFireAtItsLimit()
+        {
+            List<Bullet> bullets = new List<Bullet>();
+            List<AtomRocket> atomRockets = new List<AtomRocket>();
+            PlayerShip ship = new PlayerShip(new TextureData(), new TextureData(), new TextureData(), new Vector2(100, 100), WorldSize, ref bullets, 1, ref atomRockets);
+            while (ship.SpecialWeaponDisplay != Dictionary.GetTranslation("Streubombe", ConfigDataHelper.Language))
+                ship.Upgrade(UpgadeTypes.Special);
+            PlayerKeys keys = new PlayerKeys { fireKey = Keys.LeftControl, specialKey = Keys.LeftShift };
+            GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1));
+
+            ship.Update(new KeyboardState(Keys.LeftShift), new GamePadState(), keys, frame);
+            Assert.Equal(216, bullets.Count);
+            for (int i = 0; i < 200; i++)
+                ship.Update(new KeyboardState(), new GamePadState(), keys, frame);
+            Assert.Empty(bullets);
+
+            // weapon level 1 keeps at most 10 bullets in flight
+            for (int i = 0; i < 30; i++)
+                ship.Update(new KeyboardState(Keys.LeftControl), new GamePadState(), keys, frame);
+            Assert.Equal(10, bullets.Count);
         }
 
         [Fact]
