@@ -103,8 +103,8 @@ namespace SpaceshipDuel
         private bool hasBeenHolded = false;
 
         /// <summary>
-        /// Returns to false whenever StopAnimation runs. A non-looping animation stops in the same
-        /// Update that sets this flag, so callers reading it afterwards see false.
+        /// True once a non-looping animation has played to its end. StopAnimation called from
+        /// outside sets it back to false.
         /// </summary>
         public bool HasBeenPlayed
         {
@@ -215,17 +215,17 @@ namespace SpaceshipDuel
                     // delays the animation but never skips textures.
                     Iterate();
                 }
-                else if (FrameCounter + 1 == Spritesheet.Length)
+                else if (frameTime >= PlayTime && FrameCounter + 1 == Spritesheet.Length)
                 {
                     // The last frame is only reached when FrameCounter + 1 equals Length, so an
-                    // empty Spritesheet never enters this branch.
+                    // empty Spritesheet never enters this branch. It too stays for PlayTime.
                     this.hasBeenPlayed = true;
                     #region Loop
                     // End of animation reached
                     if (Loop)
                     {
-                        // Restarting jumps straight from the last frame back to the first in the
-                        // same Update, so the last texture is shown for a single tick.
+                        // Restarting jumps from the last frame back to the first once the last
+                        // frame has had its PlayTime.
                         FrameCounter = 0;
                         if (frameTime >= totalTime)
                         {
@@ -236,10 +236,10 @@ namespace SpaceshipDuel
                         this.hasBeenPlayed = false;
                         // PlayTime is recomputed from the remaining time. For example, totalTime
                         // 7,680,000 ticks minus frameTime 480,000 gives 7,200,000, and 7,200,000 /
-                        // 16 frames = 450,000 ticks per frame. frameTime is preloaded with the
-                        // same value, so the next Update advances immediately.
+                        // 16 frames = 450,000 ticks per frame. frameTime starts again at zero, so
+                        // the first frame gets its full PlayTime.
                         this.PlayTime = new TimeSpan(elapsingTime.Ticks / Spritesheet.Length);
-                        frameTime = new TimeSpan(elapsingTime.Ticks / Spritesheet.Length);
+                        frameTime = new TimeSpan();
                     }
                     #endregion
                     #region Stops
@@ -247,6 +247,7 @@ namespace SpaceshipDuel
                     {
                         // Time ran out after last frame, stops animation.
                         StopAnimation();
+                        this.hasBeenPlayed = true;
                     }
                     #endregion
                 }
@@ -288,9 +289,9 @@ namespace SpaceshipDuel
             // frame this call does nothing.
             if (IsPlaying && this.FrameCounter + 1 == Spritesheet.Length && !Pause)
             {
-                // The flag is set only when the stored sum equals the requested span exactly.
-                // Every other call adds more time instead.
-                if (this.holdTime + totalHoldTime == holdTime)
+                // The flag is set once the stored total reaches the requested span. Until then
+                // every call adds more time.
+                if (totalHoldTime >= holdTime)
                 {
                     this.hasBeenHolded = true;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -169,6 +170,22 @@ namespace SpaceshipDuel.Tests
             alien4.Player2 = new Vector2(1000, 600);
             alien4.Update(frame);
             Assert.Equal(5, bullets.Count);
+        }
+
+        [Fact]
+        public void AnExplosionHeldOnItsLastFrameEndsItsHold()
+        {
+            Animation explosion = new Animation(new Texture2D[2], Vector2.Zero, TimeSpan.FromMilliseconds(48), false, false, false, TimeSpan.FromMilliseconds(96));
+            explosion.FrameCounter = 1;
+            GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+
+            // 1.2 s from the start of a 0.768 s animation: held for 0.432 s on the last frame
+            for (int i = 0; i < 20; i++)
+                explosion.HoldOn(frame, TimeSpan.FromSeconds(1.2), TimeSpan.FromMilliseconds(768));
+            Assert.False(explosion.HasBeenHolded);
+            for (int i = 0; i < 20; i++)
+                explosion.HoldOn(frame, TimeSpan.FromSeconds(1.2), TimeSpan.FromMilliseconds(768));
+            Assert.True(explosion.HasBeenHolded);
         }
 
         [Fact]
