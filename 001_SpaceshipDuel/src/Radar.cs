@@ -193,7 +193,12 @@ namespace SpaceshipDuel
             Vector2 distVector;
             Vector2 playerPos, playerPosScaled;
 
-            distVector = new Vector2(System.Math.Abs(player1Pos.X - player2Pos.X + worldOffsetX), System.Math.Abs(player1Pos.Y - player2Pos.Y + worldOffsetY));
+            // Measured to the shifted copy that is drawn: player 2's for player 1, and player 1's
+            // for player 2.
+            if (player == 1)
+                distVector = new Vector2(System.Math.Abs(player1Pos.X - (player2Pos.X + worldOffsetX)), System.Math.Abs(player1Pos.Y - (player2Pos.Y + worldOffsetY)));
+            else
+                distVector = new Vector2(System.Math.Abs(player2Pos.X - (player1Pos.X + worldOffsetX)), System.Math.Abs(player2Pos.Y - (player1Pos.Y + worldOffsetY)));
             distance = distVector.Length();
 
             if (distance < radarRadius)
