@@ -45,7 +45,7 @@ namespace SpaceshipDuel
         }
         public static void Draw(GraphicsDevice gd, TextureData textureLeft, TextureData textureRight, int widthLeft, int widthRight)
         {
-            // Creates a new SpriteBatch on every draw call rather than reusing one.
+            // Creates a new SpriteBatch on every draw call and disposes it at the end.
             SpriteBatch spriteBatch = new SpriteBatch(gd);
             spriteBatch.Begin();
             // Each banner is centered horizontally in its own half: the left one in 0..widthLeft,
@@ -53,6 +53,7 @@ namespace SpaceshipDuel
             spriteBatch.Draw(textureLeft.texture, new Rectangle(widthLeft / 2 - textureLeft.halfwidth, height, textureLeft.width, textureLeft.height), Color.White);
             spriteBatch.Draw(textureRight.texture, new Rectangle(widthLeft + widthRight / 2 - textureRight.halfwidth, height, textureRight.width, textureRight.height), Color.White);
             spriteBatch.End();
+            spriteBatch.Dispose();
         }
     }
 }

@@ -261,6 +261,7 @@ namespace SpaceshipDuel
             siPlayershipExplosion.Clear();
             siPlayershipTeleport.Clear();
             siUpgradeCollected.Clear();
+            siEnemyExplosion.Clear();
         }
         #endregion Public methods
 

@@ -272,6 +272,8 @@ namespace SpaceshipDuel
             // Fixed 2048x2048 target; with 10 tiles across a background sheet of width W, tiles
             // are W/10 wide and 2048/(W/10) are drawn per row, so any remainder at the right and
             // bottom edge stays DarkBlue.
+            if (bgBuffer != null)
+                bgBuffer.Dispose();
             bgBuffer = new RenderTarget2D(GfxDev, 2048, 2048);
             GfxDev.SetRenderTarget(bgBuffer);
             GfxDev.Clear(Color.DarkBlue);
@@ -297,6 +299,7 @@ namespace SpaceshipDuel
                 }
             }
             spritebatch.End();
+            spritebatch.Dispose();
             // Restores the back buffer; without this, later drawing would keep going into the
             // background texture.
             GfxDev.SetRenderTarget(null);
