@@ -98,9 +98,9 @@ namespace SpaceshipDuel
                     }
                 } else {
                     if (!Reverse) {
-                        // Forward playback lets currentFrame reach maxFrame, one past the last
-                        // tile, and draws that frame once before destroyMe is set.
-                        if (currentFrame < maxFrame) {
+                        // Forward playback stops on the last tile, maxFrame - 1, like reverse
+                        // playback stops on 0.
+                        if (currentFrame < maxFrame - 1) {
                             currentFrame++;
                         } else {
                             destroyMe = true;
@@ -127,7 +127,7 @@ namespace SpaceshipDuel
                 if (type == ExplosionType.atomShockwave) {
                     // The shockwave scales the first tile to currentFrame by currentFrame pixels,
                     // centered by the origin at mid-tile.
-                    Rectangle destinationRec = new Rectangle((int)center.X, (int)center.Y, currentFrame, currentFrame);
+                    Rectangle destinationRec = new Rectangle((int)(center.X + xOffset), (int)(center.Y + yOffset), currentFrame, currentFrame);
                     Rectangle sourceRec = new Rectangle(0, 0, textureData.tileWidth, textureData.tileHeight);
                     Vector2 origin = new Vector2(textureData.tileWidth / 2, textureData.tileHeight / 2);
                     // Alpha fades from 128 toward 0 as the size grows; at size 500 it is 64.
@@ -135,7 +135,7 @@ namespace SpaceshipDuel
 
                     spriteBatch.Draw(textureData.texture, destinationRec, sourceRec, color, rotationAngle, origin, SpriteEffects.None, 0);
                 } else {
-                    Rectangle destinationRec = new Rectangle((int)center.X, (int)center.Y, textureData.tileWidth, textureData.tileHeight);
+                    Rectangle destinationRec = new Rectangle((int)(center.X + xOffset), (int)(center.Y + yOffset), textureData.tileWidth, textureData.tileHeight);
                     // Row-major tile lookup: with 4 tiles per row, frame 6 is column 2, row 1.
                     Rectangle sourceRec = new Rectangle(currentFrame % textureData.tileCountX * textureData.tileWidth, currentFrame / textureData.tileCountX * textureData.tileHeight, textureData.tileWidth, textureData.tileHeight);
                     Vector2 origin = new Vector2(textureData.tileWidth / 2, textureData.tileHeight / 2);

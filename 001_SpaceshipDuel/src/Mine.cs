@@ -105,7 +105,7 @@ namespace SpaceshipDuel
                 if (startDetonation)
                 {
                     // am ende der animationsreihe die kugel zerstoeren
-                    if (frameCount >= (textureData.tileCountX * textureData.tileCountY))
+                    if (frameCount >= (textureData.tileCountX * textureData.tileCountY) - 1)
                     {
                         destroyMe = true;
                         return;
