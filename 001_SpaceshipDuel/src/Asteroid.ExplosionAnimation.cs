@@ -36,28 +36,28 @@ namespace SpaceshipDuel
             switch (direction)
             {
                 case 0:
-                    Direction = TextureProvider.XVector;
+                    Direction = Vector2.UnitX;
                     break;
                 case 1:
-                    Direction = TextureProvider.XVectorNeg;
+                    Direction = -Vector2.UnitX;
                     break;
                 case 2:
-                    Direction = TextureProvider.YVector;
+                    Direction = Vector2.UnitY;
                     break;
                 case 3:
-                    Direction = TextureProvider.YVectorNeg;
+                    Direction = -Vector2.UnitY;
                     break;
                 case 4:
-                    Direction = TextureProvider.XVector + TextureProvider.YVector;
+                    Direction = Vector2.UnitX + Vector2.UnitY;
                     break;
                 case 5:
-                    Direction = -TextureProvider.XVector - TextureProvider.YVector;
+                    Direction = -Vector2.UnitX - Vector2.UnitY;
                     break;
                 case 6:
-                    Direction = TextureProvider.XVector - TextureProvider.YVector;
+                    Direction = Vector2.UnitX - Vector2.UnitY;
                     break;
                 case 7:
-                    Direction = -TextureProvider.XVector + TextureProvider.YVector;
+                    Direction = -Vector2.UnitX + Vector2.UnitY;
                     break;
                 default:
                     break;

@@ -153,12 +153,6 @@ namespace SpaceshipDuel
         public static Color[,] ColExplosionBigger { get { return explosionBiggerColors; } }
         public static Color[,] ColExplosion32 { get { return explosion32Colors; } }
 
-        // Einheitsvektoren entlang der Achsen
-        public static Vector2 XVector { get { return Vector2.UnitX; } }
-        public static Vector2 XVectorNeg { get { return -Vector2.UnitX; } }
-        public static Vector2 YVector { get { return Vector2.UnitY; } }
-        public static Vector2 YVectorNeg { get { return -Vector2.UnitY; } }
-
         #endregion
 
         #region public functions
