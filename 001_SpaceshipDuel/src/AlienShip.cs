@@ -77,17 +77,17 @@ namespace SpaceshipDuel
         protected float rotate_speed;
 
         protected float nextBulletInterval;
-        protected const int F0 = 20;
-        protected const int F1 = 30;
-        protected const int F2 = 40;
-        protected const int F3 = 50;
-        protected const int F4 = 60;
-        protected const int F5 = 70;
-        protected const float V1 = 2.0f;
-        protected const float V2 = 1.8f;
-        protected const float V3 = 1.6f;
-        protected const float V4 = 1.4f;
-        protected const float V5 = 1.2f;
+        protected const int RotationDivisor0 = 20;
+        protected const int RotationDivisor1 = 30;
+        protected const int RotationDivisor2 = 40;
+        protected const int RotationDivisor3 = 50;
+        protected const int RotationDivisor4 = 60;
+        protected const int RotationDivisor5 = 70;
+        protected const float SpeedDivisor1 = 2.0f;
+        protected const float SpeedDivisor2 = 1.8f;
+        protected const float SpeedDivisor3 = 1.6f;
+        protected const float SpeedDivisor4 = 1.4f;
+        protected const float SpeedDivisor5 = 1.2f;
 
         public float RotationAngle
         {

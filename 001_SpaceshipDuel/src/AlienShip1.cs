@@ -177,7 +177,7 @@ namespace SpaceshipDuel
 
                                 // Slows the ship when the obstacle is very close, so the tight
                                 // turn has more time to take effect.
-                                speed = maxSpeed / V3;
+                                speed = maxSpeed / SpeedDivisor3;
                             }
                             else if (dis < 200) 
                             {
@@ -204,7 +204,7 @@ namespace SpaceshipDuel
                             {
                                 rotation = -(float)Math.PI / 9;
 
-                                speed = maxSpeed / V3;
+                                speed = maxSpeed / SpeedDivisor3;
                             }
                             else if (dis < 200)
                             {

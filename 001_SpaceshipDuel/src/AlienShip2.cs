@@ -177,56 +177,56 @@ namespace SpaceshipDuel
                 {
                     if (distance < 100)
                     {
-                        rotation = (float)(Math.PI / 30);
-                        speed = maxSpeed / 2;
+                        rotation = (float)(Math.PI / RotationDivisor1);
+                        speed = maxSpeed / SpeedDivisor1;
                     }
                     else if (distance < 200)
                     {
-                        rotation = (float)(Math.PI / 40);
-                        speed = maxSpeed / V2;
+                        rotation = (float)(Math.PI / RotationDivisor2);
+                        speed = maxSpeed / SpeedDivisor2;
                     }
                     else if (distance < 300)
                     {
-                        rotation = (float)(Math.PI / 50);
-                        speed = maxSpeed / V3;
+                        rotation = (float)(Math.PI / RotationDivisor3);
+                        speed = maxSpeed / SpeedDivisor3;
                     }
                     else if (distance < 400)
                     {
-                        rotation = (float)(Math.PI / 60);
-                        speed = maxSpeed / V4;
+                        rotation = (float)(Math.PI / RotationDivisor4);
+                        speed = maxSpeed / SpeedDivisor4;
                     }
                     else if (distance < 800)
                     {
-                        rotation = (float)(Math.PI / 70);
-                        speed = maxSpeed / V5;
+                        rotation = (float)(Math.PI / RotationDivisor5);
+                        speed = maxSpeed / SpeedDivisor5;
                     }
                 }
                 else
                 {
                     if (distance < 100)
                     {
-                        rotation = (float)-(Math.PI / 30);
-                        speed = maxSpeed / 2;
+                        rotation = (float)-(Math.PI / RotationDivisor1);
+                        speed = maxSpeed / SpeedDivisor1;
                     }
                     else if (distance < 200)
                     {
-                        rotation = (float)-(Math.PI / 40);
-                        speed = maxSpeed / V2;
+                        rotation = (float)-(Math.PI / RotationDivisor2);
+                        speed = maxSpeed / SpeedDivisor2;
                     }
                     else if (distance < 300)
                     {
-                        rotation = (float)-(Math.PI / 50);
-                        speed = maxSpeed / V3;
+                        rotation = (float)-(Math.PI / RotationDivisor3);
+                        speed = maxSpeed / SpeedDivisor3;
                     }
                     else if (distance < 400)
                     {
-                        rotation = (float)-(Math.PI / 60);
-                        speed = maxSpeed / V4;
+                        rotation = (float)-(Math.PI / RotationDivisor4);
+                        speed = maxSpeed / SpeedDivisor4;
                     }
                     else if (distance < 800)
                     {
-                        rotation = (float)-(Math.PI / 70);
-                        speed = maxSpeed / V5;
+                        rotation = (float)-(Math.PI / RotationDivisor5);
+                        speed = maxSpeed / SpeedDivisor5;
                     }
                 }
             }
@@ -256,18 +256,18 @@ namespace SpaceshipDuel
                     {
                         if (distance < 100)
                         {
-                            rotation = (float)(Math.PI / 30);
-                            speed = maxSpeed / 2;
+                            rotation = (float)(Math.PI / RotationDivisor1);
+                            speed = maxSpeed / SpeedDivisor1;
                         }
                         else if (distance < 150)
                         {
-                            rotation = (float)(Math.PI / 40);
-                            speed = maxSpeed / V2;
+                            rotation = (float)(Math.PI / RotationDivisor2);
+                            speed = maxSpeed / SpeedDivisor2;
                         }
                         else if (distance < 300)
                         {
-                            rotation = (float)(Math.PI / 50);
-                            speed = maxSpeed / V3;
+                            rotation = (float)(Math.PI / RotationDivisor3);
+                            speed = maxSpeed / SpeedDivisor3;
                         }
                         else
                         {
@@ -288,26 +288,26 @@ namespace SpaceshipDuel
                         // left. Beyond 1100 the previous rotation is kept.
                         if (distance < 300)
                         {
-                            rotation = (float)-(Math.PI / 20);
+                            rotation = (float)-(Math.PI / RotationDivisor0);
                             // Closing within 300 flips the ship into evade mode for the next
                             // frames.
                             evadePlayer = true;
                         }
                         else if (distance < 500)
                         {
-                            rotation = (float)-(Math.PI / 30);
+                            rotation = (float)-(Math.PI / RotationDivisor1);
                         }
                         else if (distance < 700)
                         {
-                            rotation = (float)-(Math.PI / 40);
+                            rotation = (float)-(Math.PI / RotationDivisor2);
                         }
                         else if (distance < 900)
                         {
-                            rotation = (float)-(Math.PI / 50);
+                            rotation = (float)-(Math.PI / RotationDivisor3);
                         }
                         else if (distance < 1100)
                         {
-                            rotation = (float)-(Math.PI / 60);
+                            rotation = (float)-(Math.PI / RotationDivisor4);
                         }
                     }
                 }
@@ -317,18 +317,18 @@ namespace SpaceshipDuel
                     {
                         if (distance < 100)
                         {
-                            rotation = (float)-(Math.PI / 30);
-                            speed = maxSpeed / 2;
+                            rotation = (float)-(Math.PI / RotationDivisor1);
+                            speed = maxSpeed / SpeedDivisor1;
                         }
                         else if (distance < 150)
                         {
-                            rotation = (float)-(Math.PI / 40);
-                            speed = maxSpeed / V2;
+                            rotation = (float)-(Math.PI / RotationDivisor2);
+                            speed = maxSpeed / SpeedDivisor2;
                         }
                         else if (distance < 300)
                         {
-                            rotation = (float)-(Math.PI / 50);
-                            speed = maxSpeed / V3;
+                            rotation = (float)-(Math.PI / RotationDivisor3);
+                            speed = maxSpeed / SpeedDivisor3;
                         }
                         else
                         {
@@ -345,24 +345,24 @@ namespace SpaceshipDuel
                     {
                         if (distance < 300)
                         {
-                            rotation = (float)(Math.PI / 20);
+                            rotation = (float)(Math.PI / RotationDivisor0);
                             evadePlayer = true;
                         }
                         else if (distance < 500)
                         {
-                            rotation = (float)(Math.PI / 30);
+                            rotation = (float)(Math.PI / RotationDivisor1);
                         }
                         else if (distance < 700)
                         {
-                            rotation = (float)(Math.PI / 40);
+                            rotation = (float)(Math.PI / RotationDivisor2);
                         }
                         else if (distance < 900)
                         {
-                            rotation = (float)(Math.PI / 50);
+                            rotation = (float)(Math.PI / RotationDivisor3);
                         }
                         else if (distance < 1100)
                         {
-                            rotation = (float)(Math.PI / 60);
+                            rotation = (float)(Math.PI / RotationDivisor4);
                         }
                     }
 
