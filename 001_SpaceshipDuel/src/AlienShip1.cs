@@ -130,14 +130,14 @@ namespace SpaceshipDuel
                 // become 450 and 550.
                 Vector2 centerNormalized = center;
                 // Half the map is integer division here, so an odd worldSize rounds down.
-                float xLength = (float)Math.Abs(nearestObstacle.X - center.X);
+                float xLength = Math.Abs(nearestObstacle.X - center.X);
                 if (xLength > worldSize / 2)
                 {
                     nearestObstacleNormalized.X = (nearestObstacle.X + worldSize / 2) % worldSize;
                     centerNormalized.X = (center.X + worldSize / 2) % worldSize;
                 }
 
-                float yLength = (float)Math.Abs(nearestObstacle.Y - center.Y);
+                float yLength = Math.Abs(nearestObstacle.Y - center.Y);
                 if (yLength > worldSize / 2)
                 {
                     nearestObstacleNormalized.Y = (nearestObstacle.Y + worldSize / 2) % worldSize;

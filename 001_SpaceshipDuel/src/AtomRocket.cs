@@ -42,8 +42,8 @@ namespace SpaceshipDuel {
             // Spawns 57 pixels ahead of the given center along the firing direction, so the rocket
             // starts in front of the launching ship instead of on top of it.
             center = newCenter + directionVector * 57f;
-            velocity.X = (float)(directionVector.X * newSpeed);
-            velocity.Y = (float)(directionVector.Y * newSpeed);
+            velocity.X = directionVector.X * newSpeed;
+            velocity.Y = directionVector.Y * newSpeed;
 
             destroyMe = false;
         }

@@ -47,20 +47,17 @@ namespace SpaceshipDuel
 
             double length = Math.Sqrt(dx * dx + dy * dy); 
 
-            // These are the cosine and sine of the angle of the center-to-center line. ntx holds
-            // negative sine.
+            // These are the cosine and sine of the angle of the center-to-center line.
             double ct = dx / length; // cos(theta)
-            double ntx = -dy / length; // -sin(theta)
             double st = dy / length; // sin(theta)
-            double ctx = dx / length; // cos(theta)
 
 
             // v is the component along the line of centers and n is the perpendicular one.
-            double v1 = velocity1.X * ct + velocity1.Y * -ntx;
-            double n1 = velocity1.X * -st + velocity1.Y * ctx;
+            double v1 = velocity1.X * ct + velocity1.Y * st;
+            double n1 = velocity1.X * -st + velocity1.Y * ct;
 
-            double v2 = velocity2.X * ct + velocity2.Y * -ntx;
-            double n2 = velocity2.X * -st + velocity2.Y * ctx;
+            double v2 = velocity2.X * ct + velocity2.Y * st;
+            double n2 = velocity2.X * -st + velocity2.Y * ct;
 
             // A negative difference means the bodies are moving apart, so no bounce is applied.
             if (v1 - v2 < 0)
@@ -74,11 +71,11 @@ namespace SpaceshipDuel
             v2 = v1;
             v1 = temp;
 
-            var v1tx = v1 * ct + n1 * ntx;
-            var v1ty = v1 * st + n1 * ctx;
+            var v1tx = v1 * ct + n1 * -st;
+            var v1ty = v1 * st + n1 * ct;
 
-            var v2tx = v2 * ct + n2 * ntx;
-            var v2ty = v2 * st + n2 * ctx;
+            var v2tx = v2 * ct + n2 * -st;
+            var v2ty = v2 * st + n2 * ct;
 
             result1 = new Vector2((float)v1tx, (float)v1ty);
             result2 = new Vector2((float)v2tx, (float)v2ty);

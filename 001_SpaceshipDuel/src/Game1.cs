@@ -476,12 +476,12 @@ namespace SpaceshipDuel
                   // The ship's facing direction for rotation 0 pointing up (screen Y grows
                   // downward). It is already unit length, so Normalize only guards against
                   // rounding.
-                  direction = new Vector2((float)(Math.Sin((double)ship1.RotationAngle)), (float)(-Math.Cos((double)ship1.RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(ship1.RotationAngle)), (float)(-Math.Cos(ship1.RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
                   // The particle starts 16..24 pixels behind the ship's center. Player 2 uses
                   // 23..31 behind.
-                  start = new Vector2((float)(ship1.Center.X), (float)(ship1.Center.Y)) + direction * (float)(-20 + randHeight);
+                  start = ship1.Center + direction * (-20 + randHeight);
                   // The velocity is the negated facing direction, so the particle drifts backward
                   // out of the engine.
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.Ship1RocketEngine));
@@ -495,10 +495,10 @@ namespace SpaceshipDuel
                   randOffset = rnd.Next(11) - 5;
                   randHeight = rnd.Next(9) - 4;
 
-                  direction = new Vector2((float)(Math.Sin((double)ship2.RotationAngle)), (float)(-Math.Cos((double)ship2.RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(ship2.RotationAngle)), (float)(-Math.Cos(ship2.RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
-                  start = new Vector2((float)(ship2.Center.X), (float)(ship2.Center.Y)) + direction * (float)(-27 + randHeight);
+                  start = ship2.Center + direction * (-27 + randHeight);
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.Ship2RocketEngine));
                }
 
@@ -510,10 +510,10 @@ namespace SpaceshipDuel
                   randOffset = rnd.Next(25) - 12;
                   randHeight = rnd.Next(9) - 4;
 
-                  direction = new Vector2((float)(Math.Sin((double)alienShips1[a].RotationAngle)), (float)(-Math.Cos((double)alienShips1[a].RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(alienShips1[a].RotationAngle)), (float)(-Math.Cos(alienShips1[a].RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
-                  start = new Vector2((float)(alienShips1[a].Center.X), (float)(alienShips1[a].Center.Y)) + direction * (float)(-20 + randHeight);
+                  start = alienShips1[a].Center + direction * (-20 + randHeight);
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.AlienEngine));
                }
 
@@ -525,10 +525,10 @@ namespace SpaceshipDuel
                   randOffset = rnd.Next(25) - 12;
                   randHeight = rnd.Next(9) - 4;
 
-                  direction = new Vector2((float)(Math.Sin((double)alienShips2[a].RotationAngle)), (float)(-Math.Cos((double)alienShips2[a].RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(alienShips2[a].RotationAngle)), (float)(-Math.Cos(alienShips2[a].RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
-                  start = new Vector2((float)(alienShips2[a].Center.X), (float)(alienShips2[a].Center.Y)) + direction * (float)(-20 + randHeight);
+                  start = alienShips2[a].Center + direction * (-20 + randHeight);
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.AlienEngine));
                }
 
@@ -540,10 +540,10 @@ namespace SpaceshipDuel
                   randOffset = rnd.Next(25) - 12;
                   randHeight = rnd.Next(9) - 4;
 
-                  direction = new Vector2((float)(Math.Sin((double)alienShips3[a].RotationAngle)), (float)(-Math.Cos((double)alienShips3[a].RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(alienShips3[a].RotationAngle)), (float)(-Math.Cos(alienShips3[a].RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
-                  start = new Vector2((float)(alienShips3[a].Center.X), (float)(alienShips3[a].Center.Y)) + direction * (float)(-20 + randHeight);
+                  start = alienShips3[a].Center + direction * (-20 + randHeight);
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.AlienEngine));
                }
 
@@ -555,10 +555,10 @@ namespace SpaceshipDuel
                   randOffset = rnd.Next(25) - 12;
                   randHeight = rnd.Next(9) - 4;
 
-                  direction = new Vector2((float)(Math.Sin((double)alienShips4[a].RotationAngle)), (float)(-Math.Cos((double)alienShips4[a].RotationAngle)));
+                  direction = new Vector2((float)(Math.Sin(alienShips4[a].RotationAngle)), (float)(-Math.Cos(alienShips4[a].RotationAngle)));
                   direction.Normalize();
                   ortho = new Vector2(-direction.Y, direction.X);
-                  start = new Vector2((float)(alienShips4[a].Center.X), (float)(alienShips4[a].Center.Y)) + direction * (float)(-20 + randHeight);
+                  start = alienShips4[a].Center + direction * (-20 + randHeight);
                   particles.Add(new Particle(TextureProvider.TexParticle, start + ortho * randOffset, (float)offset / 100, direction * -life, ParticleType.AlienEngine));
                }
             }
@@ -1358,7 +1358,7 @@ namespace SpaceshipDuel
                // 20% chance for spawning a bonus
                if (rnd.Next(5) == 3)
                {
-                  upgrades.Add(new Upgrade(TextureProvider.TexUpgrades, new Vector2(center.X, center.Y), (UpgadeTypes)rnd.Next(4)));
+                  upgrades.Add(new Upgrade(TextureProvider.TexUpgrades, center, (UpgadeTypes)rnd.Next(4)));
                }
                else // or just the childs
                {
@@ -1379,8 +1379,6 @@ namespace SpaceshipDuel
       /// </summary>
       public void MineExplodes(Vector2 center)
       {
-         Vector2 explodePos = new Vector2(center.X, center.Y);
-
          // 36 directions, 10 degrees apart, each with a fast and a slow bullet, which gives 72
          // enemy bullets per mine.
          for (int angleDegree = 0; angleDegree < 360; angleDegree = angleDegree + 10)
@@ -1389,9 +1387,9 @@ namespace SpaceshipDuel
             Vector2 dir = new Vector2((float)(Math.Sin(angleDegree * Math.PI / 180)), (float)(-Math.Cos(angleDegree * Math.PI / 180)));
             dir.Normalize();
             // front outgoing fast bullet
-            Bullet outgoingFast = new Bullet(TextureProvider.TexBulletEnemy, explodePos, worldSize, (float)6.0, (float)(angleDegree * Math.PI / 180), dir, 400, 5);
+            Bullet outgoingFast = new Bullet(TextureProvider.TexBulletEnemy, center, worldSize, 6.0f, (float)(angleDegree * Math.PI / 180), dir, 400, 5);
             // back outgoing slow bullet
-            Bullet outgoingSlow = new Bullet(TextureProvider.TexBulletEnemy, explodePos, worldSize, (float)3.5, (float)(angleDegree * Math.PI / 180), dir, 400, 5);
+            Bullet outgoingSlow = new Bullet(TextureProvider.TexBulletEnemy, center, worldSize, 3.5f, (float)(angleDegree * Math.PI / 180), dir, 400, 5);
 
             bulletsEnemies.Add(outgoingFast);
             bulletsEnemies.Add(outgoingSlow);

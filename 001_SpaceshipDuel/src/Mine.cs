@@ -67,10 +67,10 @@ namespace SpaceshipDuel
             
             rotationAngle = rnd.Next(180);
             // Spin per update between 0.010 and 0.049 radians.
-            rotationSpeed = (float)(rnd.Next(40) + 10) / 1000f;
+            rotationSpeed = (rnd.Next(40) + 10) / 1000f;
             // Each axis drifts 0.125 to 0.475 units per update, always positive, so mines move
             // down and right and rely on wrapping.
-            velocity = new Vector2((float)(rnd.Next(15) + 5) / 40f, (float)(rnd.Next(15) + 5) / 40f);
+            velocity = new Vector2((rnd.Next(15) + 5) / 40f, (rnd.Next(15) + 5) / 40f);
 
             structIntegrity = 200;
             animTimer = new WaitTimer(0.01f);
@@ -154,7 +154,7 @@ namespace SpaceshipDuel
             // check world boundaries
             if (center.X < 0)
             {
-                center.X = (float)worldSize + center.X;
+                center.X = worldSize + center.X;
             }
             else if (center.X >= worldSize)
             {
@@ -162,7 +162,7 @@ namespace SpaceshipDuel
             }
             if (center.Y < 0)
             {
-                center.Y = (float)worldSize + center.Y;
+                center.Y = worldSize + center.Y;
             }
             else if (center.Y >= worldSize)
             {

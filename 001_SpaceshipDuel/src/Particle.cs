@@ -73,7 +73,7 @@ namespace SpaceshipDuel
                 {
                     // Counts down from 255 to 0 over the lifetime. A particle halfway through its
                     // life has an age of about 127.
-                    int age = 255 - (int)((double)lifeTimer.GetTimeSinceLastCheck() / maxAge * 255);
+                    int age = 255 - (int)(lifeTimer.GetTimeSinceLastCheck() / maxAge * 255);
 
                     // Each ramp below steps its color down as age falls and halves the alpha. At
                     // or below the lowest threshold, the last color is kept.

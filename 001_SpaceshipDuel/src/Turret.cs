@@ -173,7 +173,7 @@ namespace SpaceshipDuel
         {
             Vector2 ziel = target;
             Vector2 quelle = center;
-            float absdif = (float)Math.Abs(target.X - center.X);
+            float absdif = Math.Abs(target.X - center.X);
             // If the target is more than half the world away on an axis, both points are shifted
             // by half the world so the aim crosses the wrap edge along the shorter way.
             if (absdif > worldSize / 2)
@@ -181,7 +181,7 @@ namespace SpaceshipDuel
                 ziel.X = (target.X + worldSize / 2) % worldSize;
                 quelle.X = (center.X + worldSize / 2) % worldSize;
             }
-            absdif = (float)Math.Abs(target.Y - center.Y);
+            absdif = Math.Abs(target.Y - center.Y);
             if (absdif > worldSize / 2)
             {
                 ziel.Y = (target.Y + worldSize / 2) % worldSize;
@@ -196,7 +196,7 @@ namespace SpaceshipDuel
             velocity.Normalize();
             
            // The bullet spawns 32 units ahead of the center along the firing direction.
-           Vector2 bulPos = new Vector2(center.X, center.Y) + velocity * 32;
+           Vector2 bulPos = center + velocity * 32;
            Bullet bul = new Bullet(shotTextureData, bulPos, worldSize, bulletSpeed, angle, velocity, maxBulletDistance, 2);
             bullets.Add(bul);
             nextBulletTimer.Reset();
