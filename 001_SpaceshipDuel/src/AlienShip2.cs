@@ -110,8 +110,8 @@ namespace SpaceshipDuel
                 Vector2 direction = new Vector2((float)(Math.Sin(rotationAngle)), (float)(-Math.Cos(rotationAngle)));
                 direction.Normalize();
                 // The bullet starts 32 units ahead of the centre, in front of the ship's nose.
-                Vector2 offset = center + direction * (32);
-                Bullet tmpBullet = new Bullet(shotTextureData, offset, worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
+                Vector2 bulletCenter = center + direction * (32);
+                Bullet tmpBullet = new Bullet(shotTextureData, bulletCenter, worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
                 bullets.Add(tmpBullet);
             }
         }
@@ -416,9 +416,9 @@ namespace SpaceshipDuel
             }
 
             // Winkel zum Zielpunkt
-            double Angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
+            double angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
 
-            return MathHelper.WrapAngle((float)(Angle - rotationAngle));
+            return MathHelper.WrapAngle((float)(angle - rotationAngle));
         }
     }
 }

@@ -110,11 +110,11 @@ namespace SpaceshipDuel
                 direction.Normalize();
                 // Rotating the heading by 90° gives the sideways axis. Spawning each bullet 5
                 // units to either side puts the two parallel shots 10 units apart.
-                Vector2 tempDirection = new Vector2(-direction.Y, direction.X);
+                Vector2 orthogonal = new Vector2(-direction.Y, direction.X);
                 // The shots start 32 units ahead of the centre, in front of the ship's nose.
-                Vector2 offset = center + direction * (32);
-                Bullet tmpBullet = new Bullet(shotTextureData, offset + (tempDirection * 5), worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
-                Bullet tmpBullet2 = new Bullet(shotTextureData, offset - (tempDirection * 5), worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
+                Vector2 bulletCenter = center + direction * (32);
+                Bullet tmpBullet = new Bullet(shotTextureData, bulletCenter + (orthogonal * 5), worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
+                Bullet tmpBullet2 = new Bullet(shotTextureData, bulletCenter - (orthogonal * 5), worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
                 bullets.Add(tmpBullet);
                 bullets.Add(tmpBullet2);
 
@@ -424,9 +424,9 @@ namespace SpaceshipDuel
             }
 
             // Winkel zum Zielpunkt
-            double Angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
+            double angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
 
-            return MathHelper.WrapAngle((float)(Angle - rotationAngle));
+            return MathHelper.WrapAngle((float)(angle - rotationAngle));
         }
     }
 }

@@ -109,10 +109,10 @@ namespace SpaceshipDuel
                 direction.Normalize();
                 // The bullet starts 32 units ahead of the centre along the heading, so it begins
                 // in front of the ship's nose.
-                Vector2 offset = center + direction * (32);
+                Vector2 bulletCenter = center + direction * (32);
                 // Bullet speed is the ship's current speed plus bulletSpeed, so a bullet always
                 // moves faster than the ship that fired it.
-                Bullet tmpBullet = new Bullet(shotTextureData, offset, worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
+                Bullet tmpBullet = new Bullet(shotTextureData, bulletCenter, worldSize, speed + bulletSpeed, rotationAngle, direction, maxBulletDistance, 1);
                 bullets.Add(tmpBullet);
             }
         }
@@ -417,9 +417,9 @@ namespace SpaceshipDuel
             }
 
             // Winkel zum Zielpunkt
-            double Angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
+            double angle = Math.Atan2(tmpTarget.Y - tmpCenter.Y, (tmpTarget.X - tmpCenter.X)) + (Math.PI / 2);
 
-            return MathHelper.WrapAngle((float)(Angle - rotationAngle));
+            return MathHelper.WrapAngle((float)(angle - rotationAngle));
         }
     }
 }

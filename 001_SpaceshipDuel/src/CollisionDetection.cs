@@ -827,14 +827,14 @@ namespace SpaceshipDuel
         public static void Atomrockets(List<AtomRocket> atomRockets, List<Asteroid> asteroids, List<Mine> mines, List<Turret> turrets, List<AlienShip1> alienShips1,
             List<AlienShip2> alienShips2, List<AlienShip3> alienShips3, List<AlienShip4> alienShips4, PlayerShip ship1, PlayerShip ship2, int worldSize)
         {
-            Color[,] shipColor = TextureProvider.ColAtomRocket;
+            Color[,] rocketColor = TextureProvider.ColAtomRocket;
             for (int i = 0; i < atomRockets.Count; i++)
             {
                 for (int j = 0; j < atomRockets.Count; j++)
                 {
                     // A pair is found twice, at (i,j) and (j,i). Both rockets get flagged either
                     // way.
-                    if (i != j && CollisionHelper.Collision(atomRockets[i].Center, 23, atomRockets[j].Center, 23, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, shipColor, atomRockets[j].Center, 0))
+                    if (i != j && CollisionHelper.Collision(atomRockets[i].Center, 23, atomRockets[j].Center, 23, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, rocketColor, atomRockets[j].Center, 0))
                     {
                         atomRockets[j].DestroyMe = true;
                         atomRockets[i].DestroyMe = true;
@@ -843,7 +843,7 @@ namespace SpaceshipDuel
                 for (int j = 0; j < asteroids.Count; j++)
                 {
                     if (CollisionHelper.Collision(atomRockets[i].Center, 23, asteroids[j].Center, asteroids[j].Radius, worldSize) &&
-                        CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, GetAsteroidColorArray(asteroids[j].Size), asteroids[j].Center, asteroids[j].RotationAngle))
+                        CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, GetAsteroidColorArray(asteroids[j].Size), asteroids[j].Center, asteroids[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
@@ -851,7 +851,7 @@ namespace SpaceshipDuel
                 for (int j = 0; j < mines.Count; j++)
                 {
                     if (CollisionHelper.Collision(atomRockets[i].Center, 23, mines[j].Center, 16, worldSize) &&
-                        CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColMine, mines[j].Center, mines[j].RotationAngle))
+                        CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColMine, mines[j].Center, mines[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
@@ -866,39 +866,39 @@ namespace SpaceshipDuel
                 for (int j = 0; j < alienShips1.Count; j++)
                 {
                     if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips1[j].Center, 32, worldSize) &&
-                        CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColAlien1, alienShips1[j].Center, alienShips1[j].RotationAngle))
+                        CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColAlien1, alienShips1[j].Center, alienShips1[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
                 }
                 for (int j = 0; j < alienShips2.Count; j++)
                 {
-                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips2[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColAlien2, alienShips2[j].Center, alienShips2[j].RotationAngle))
+                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips2[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColAlien2, alienShips2[j].Center, alienShips2[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
                 }
                 for (int j = 0; j < alienShips3.Count; j++)
                 {
-                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips3[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColAlien3, alienShips3[j].Center, alienShips3[j].RotationAngle))
+                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips3[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColAlien3, alienShips3[j].Center, alienShips3[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
                 }
                 for (int j = 0; j < alienShips4.Count; j++)
                 {
-                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips4[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColAlien4, alienShips4[j].Center, alienShips4[j].RotationAngle))
+                    if (CollisionHelper.Collision(atomRockets[i].Center, 23, alienShips4[j].Center, 32, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColAlien4, alienShips4[j].Center, alienShips4[j].RotationAngle))
                     {
                         atomRockets[i].DestroyMe = true;
                     }
                 }
                 // Player ships are tested whatever their state, so a dead ship's position still
                 // stops a rocket.
-                if (CollisionHelper.Collision(atomRockets[i].Center, 23, ship1.Center, 32, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColPlayer1, ship1.Center, ship1.RotationAngle))
+                if (CollisionHelper.Collision(atomRockets[i].Center, 23, ship1.Center, 32, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColPlayer1, ship1.Center, ship1.RotationAngle))
                 {
                     atomRockets[i].DestroyMe = true;
                 }
-                if (CollisionHelper.Collision(atomRockets[i].Center, 23, ship2.Center, 32, worldSize) && CollisionHelper.PixelCollision(shipColor, atomRockets[i].Center, 0, TextureProvider.ColPlayer2, ship2.Center, ship2.RotationAngle))
+                if (CollisionHelper.Collision(atomRockets[i].Center, 23, ship2.Center, 32, worldSize) && CollisionHelper.PixelCollision(rocketColor, atomRockets[i].Center, 0, TextureProvider.ColPlayer2, ship2.Center, ship2.RotationAngle))
                 {
                     atomRockets[i].DestroyMe = true;
                 }

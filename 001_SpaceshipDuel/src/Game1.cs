@@ -681,7 +681,7 @@ namespace SpaceshipDuel
 //--v0.6.11-->--- Smart Spawning (not at distance to players) ---
          int x, y;
 
-         int debug = 0;
+         int tries = 0;
          // The spawn keeps at least 600 pixels away from both ships, or half the screen height
          // plus 100 if that is larger. Example: at 1080 pixels high the distance is 640.
          int distance = Math.Max(600, graphics.PreferredBackBufferHeight / 2 + 100);
@@ -690,13 +690,13 @@ namespace SpaceshipDuel
          {
             // Every 20 failed tries the required distance shrinks by 50. Once it drops to 0 or
             // below, any position passes, so the loop always ends.
-            if (debug % 20 == 19)
+            if (tries % 20 == 19)
                distance -= 50;
 
             x = rnd.Next(worldSize);
             y = rnd.Next(worldSize);
 
-            debug++;
+            tries++;
          } while ((GetDistance(ship1.Center, x, y) < distance) || (GetDistance(ship2.Center, x, y) < distance));
 
          return new Vector2(x, y);
@@ -708,7 +708,7 @@ namespace SpaceshipDuel
       {
          // check for respawning ship on the other ship (in combat area or friend ship)
          int x, y;
-         int debug = 0;
+         int tries = 0;
          int distance = 0;
          bool overlapping;
 
@@ -717,7 +717,7 @@ namespace SpaceshipDuel
             // Every 50 failed tries all clearances shrink by 50. After 1000 tries the ship
             // clearance reaches 0 and every position is accepted, so a crowded world cannot make
             // the loop run forever.
-            if (debug % 50 == 49)
+            if (tries % 50 == 49)
                distance += 50;
 
             overlapping = false;
@@ -789,7 +789,7 @@ namespace SpaceshipDuel
                   break;
                }
 
-            debug++;
+            tries++;
          } while (overlapping == true);
 
          return new Vector2(x, y);
@@ -1482,14 +1482,14 @@ namespace SpaceshipDuel
       {
          spriteBatch.Begin();
 
-         TextureData TitleTex;
+         TextureData titleTex;
          // The large title image is only used when the back buffer is at least 1600 pixels wide.
          if (graphics.PreferredBackBufferWidth >= 1600)
-            TitleTex = TextureProvider.TexTitle;
+            titleTex = TextureProvider.TexTitle;
          else
-            TitleTex = TextureProvider.TexTitleSmall;
-         Vector2 position = new Vector2(graphics.PreferredBackBufferWidth / 2 - TitleTex.halfwidth, graphics.PreferredBackBufferHeight / 2 - TitleTex.halfheight);
-         spriteBatch.Draw(TitleTex.texture, position, Color.White);
+            titleTex = TextureProvider.TexTitleSmall;
+         Vector2 position = new Vector2(graphics.PreferredBackBufferWidth / 2 - titleTex.halfwidth, graphics.PreferredBackBufferHeight / 2 - titleTex.halfheight);
+         spriteBatch.Draw(titleTex.texture, position, Color.White);
 
          spriteBatch.End();
       }
@@ -1888,7 +1888,6 @@ namespace SpaceshipDuel
          Content.Unload();
 
          // MonoGame disposes the GraphicsDevice and the game itself once its loop has ended.
-         Exit();
          Exit();
       }
       #endregion

@@ -1355,7 +1355,7 @@ namespace SpaceshipDuel
             // The row of the tile; with the clamp above it stays within 0..2.
             int divTenOfShieldPower = limitedShieldPower / 10;
 
-            Color circleOfDoom = new Color(160, 160, 255);
+            Color shieldHudColor = new Color(160, 160, 255);
             
             Vector2 shipPosition = new Vector2(center.X + xOffset, center.Y + yOffset);
             Rectangle shieldHudRect = new Rectangle(modTenOfShieldPower * shieldHudTexture.tileWidth,
@@ -1369,7 +1369,7 @@ namespace SpaceshipDuel
             spriteBatch.Draw(shieldHudTexture.texture, 
                 shipPosition,
                 shieldHudRect,
-               circleOfDoom, rotationAngle, origin, 1.0f, SpriteEffects.None, 0);                
+               shieldHudColor, rotationAngle, origin, 1.0f, SpriteEffects.None, 0);                
         }
     }
 }
